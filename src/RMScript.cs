@@ -3,9 +3,9 @@
  * fixed-size area around the start of each eligible player. PlaceExternalObjects walks every
  * external-object index and reads its area, team, data, type, name and count from RandomMap. It
  * reads per-area constraints and the place-at-center flag from mQuestTargetConstraints and
- * mQuestTargetPlaceAtCenter, which are keyed by area name. CreatePlayerAreas sets that flag for
- * names of the form "Player" plus a player ID, so calling it first lets later external objects
- * aimed at those names be placed at the area's center.
+ * mQuestTargetPlaceAtCenter, which are keyed by area name. CreatePlayerAreas sets that flag under
+ * each area's own name, "Player" plus the running counter, so calling it first lets later external
+ * objects aimed at those names be placed at the area's center.
  */
 using System.Collections.Generic;
 
@@ -215,9 +215,9 @@ public partial class RMScript : RandomMap
                     area.SetWarnFailure(false);
                     area.SetQuest(true);
                     area.Build();
-                    // This is the flag PlaceExternalObjects reads by area name, and it makes
-                    // objects targeted at this name go to the area's location.
-                    this.SetQuestTargetPlaceAtCenter("Player" + (object)playerID, true);
+                    // This is the flag PlaceExternalObjects reads by area name, set under this
+                    // area's own name, and it makes objects targeted at it go to its location.
+                    this.SetQuestTargetPlaceAtCenter("Player" + (object)(index - 1), true);
                 }
             }
         }
