@@ -392,6 +392,76 @@ public partial class RMScript : RandomMap
 	}
 
 	//--------------------------------
+	public void TriggerCondition_Timer( float seconds )
+	{
+		AddTriggerCondition("Timer");
+		SetTriggerConditionParamFloat("Seconds", seconds);
+	}
+
+	//--------------------------------
+	public void TriggerCondition_QuestVarCheck( string strQuestVar, string strOp, int val )
+	{
+		AddTriggerCondition("Quest Var Check");
+		SetTriggerConditionParam("QVName", strQuestVar);
+		SetTriggerConditionParam("Oper", strOp);
+		SetTriggerConditionParamInt("Value", val);
+	}
+
+	//--------------------------------
+	public void TriggerCondition_PlayerPopulation( int playerID, string strOp, int count )
+	{
+		AddTriggerCondition("Player Population");
+		SetTriggerConditionParamInt("PlayerID", playerID);
+		SetTriggerConditionParam("Oper", strOp);
+		SetTriggerConditionParamInt("Count", count);
+	}
+
+	//--------------------------------
+	public void TriggerCondition_PlayerUnitCount( int playerID, string strUnit, string strOp, int count )
+	{
+		AddTriggerCondition("Player Unit Count");
+		SetTriggerConditionParamInt("PlayerID", playerID);
+		SetTriggerConditionParam("ProtoUnit", strUnit);
+		SetTriggerConditionParam("Oper", strOp);
+		SetTriggerConditionParamInt("Count", count);
+	}
+
+	//--------------------------------
+	public void TriggerCondition_ArmyDistanceToPoint( int armyPlayerID, int armyID, string strPos, string strOp, float dist )
+	{
+		AddTriggerCondition("Army Distance To Point");
+		SetTriggerConditionParamArmy("SrcArmy", armyPlayerID, armyID);
+		SetTriggerConditionParam("DstPoint", strPos);
+		SetTriggerConditionParam("Oper", strOp);
+		SetTriggerConditionParamFloat("Distance", dist);
+	}
+
+	//--------------------------------
+	public void TriggerCondition_ArmyOwned( int armyPlayerID, int armyID, int playerID )
+	{
+		AddTriggerCondition("Army Owned");
+		SetTriggerConditionParamArmy("SrcArmy", armyPlayerID, armyID);
+		SetTriggerConditionParamInt("PlayerID", playerID);
+	}
+
+	//--------------------------------
+	public void TriggerCondition_ArmyIsDead( int armyPlayerID, int armyID )
+	{
+		AddTriggerCondition("Army Is Dead");
+		SetTriggerConditionParamArmy("SrcArmy", armyPlayerID, armyID);
+	}
+
+	//--------------------------------
+	public void TriggerCondition_PlayerResourceCount( int playerID, string strResource, string strOp, float amount )
+	{
+		AddTriggerCondition("Player Resource Count");
+		SetTriggerConditionParamInt("PlayerID", playerID);
+		SetTriggerConditionParam("ResName", strResource);
+		SetTriggerConditionParam("Oper", strOp);
+		SetTriggerConditionParamFloat("Amount", amount);
+	}
+
+	//--------------------------------
 	private void UtilsAH_InitAttackManagement()
 	{
 		if ( m_AttackManagementSet == false )
