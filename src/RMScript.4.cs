@@ -1,4 +1,3 @@
-using RandomMap;
 using System;
 using System.Collections.Generic;
 
