@@ -17,6 +17,7 @@ public partial class RMScript : RandomMap
         string locationName = null;
 
         // === Setup and Start with spawn timer ===
+        int waypointDelayTriggerID = -1;
         int waypointTriggerID = -1;
         int spawnTriggerID = -1;
         int newArmyID = nPredefinedArmyID;
@@ -65,14 +66,14 @@ public partial class RMScript : RandomMap
             if (bForceArmy)
             {
                 // === Create a Loop to make sure the army is still going to the right spot ===
-                CreateTrigger(campPrefix + m_CurrentCampIndex + "_TRIGGER_LOOP", false /*show UI*/,false /*effects proper displays*/, true /*reset timer*/);
+                waypointDelayTriggerID = CreateTrigger(campPrefix + m_CurrentCampIndex + "_TRIGGER_LOOP", false /*show UI*/,false /*effects proper displays*/, true /*reset timer*/);
                 // === Add a slight delay incase the units respawn away from the camp...
                 TriggerCondition_Timer(19.0f);
                 TriggerEffect_ArmyMove(playerID, newArmyID, strTargetLoc, "true");
             }
             // === Now we need to create a new trigger to tell the units to start moving towards the target loc
             waypointTriggerID = CreateTrigger(campPrefix + m_CurrentCampIndex + "_TRIGGER_MOVE", false /*show UI*/,false /*effects proper displays*/);
-            TriggerEffect_ArmyMove(playerID, newArmyID, strTargetLoc, "true");
+            TriggerEffect_ArmyMove(playerID, newArmyID, strTargetLoc, "true", waypointDelayTriggerID);
         }
 
         spawnTriggerID = CreateTrigger(campPrefix + m_CurrentCampIndex + "_TRIGGER_SPAWN", true /*active*/,false /*effects proper displays*/,true /*reset timer*/);
@@ -86,7 +87,7 @@ public partial class RMScript : RandomMap
         if (MaintainCount > 0)
         {
             // === Try to keep MaintainCount units in existance...
-            TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<=", MaintainCount);
+            TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<", MaintainCount);
         }
         if (!String.IsNullOrEmpty(strReqQuestVar))
         {

@@ -138,14 +138,14 @@ public partial class RMScript : RandomMap
 		Constraint ForestVsForestConstraint = new ClassDistanceConstraint ("ForestVsForest", Forest, ForestVsForest);
 		Constraint ForestVsMainAreaConstraint = new ClassDistanceConstraint ("ForestVsMainArea", MainArea, ForestVsMainArea);
 		Constraint ForestVsTownCenterConstraint = new ClassDistanceConstraint ("ForestVsTownCenter", TownCenter, ForestVsTownCenter);
-		Constraint ForestVsStorehouseConstraint = new ClassDistanceConstraint ("ForestVsStorehouse", TownCenter, ForestVsStorehouse);
+		Constraint ForestVsStorehouseConstraint = new ClassDistanceConstraint ("ForestVsStorehouse", Storehouse, ForestVsStorehouse);
 		Constraint ForestVsGoldStorehouseConstraint = new ClassDistanceConstraint ("ForestVsGoldStorehouse", GoldStorehouse, ForestVsGoldStorehouse);
 		Constraint StorehouseVsStorehouseConstraint = new ClassDistanceConstraint ("StorehouseVsStorehouse", Storehouse, StorehouseVsStorehouse);
 		Constraint StorehouseVsTradeTargetConstraint = new ClassDistanceConstraint ("StorehouseVsTradeTarget", TradeTarget, StorehouseVsTradeTarget);
-		Constraint GoldStorehouseVsTradeTarget = new ClassDistanceConstraint ("GoldStorehouseVsGoldStorehouse", GoldStorehouse, StorehouseVsTradeTarget);
+		Constraint GoldStorehouseVsTradeTarget = new ClassDistanceConstraint ("GoldStorehouseVsGoldStorehouse", GoldStorehouse, GoldStorehouseVsGoldStorehouse);
 		Constraint StorehouseVsGoldStorehouseConstraint = new ClassDistanceConstraint ("StorehouseVsGoldStorehouse", GoldStorehouse, StorehouseVsGoldStorehouse);
 		Constraint StorehouseVsTownCenterConstraint = new ClassDistanceConstraint ("StorehouseVsTownCenter", TownCenter, StorehouseVsTownCenter);
-		Constraint GoldStorehouseVsTownCenterConstraint = new ClassDistanceConstraint ("GoldStorehouseVsTownCenter", TownCenter, GoldStorehouseVsGoldStorehouse);
+		Constraint GoldStorehouseVsTownCenterConstraint = new ClassDistanceConstraint ("GoldStorehouseVsTownCenter", TownCenter, GoldStorehouseVsTownCenter);
 		Constraint TradeTargetVsTownCenter = new ClassDistanceConstraint ("TradeTargetVsTownCenter", TownCenter, GoldStorehouseVsTownCenter);
 				
 		// Text

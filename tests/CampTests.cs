@@ -61,7 +61,7 @@ public class CampTests
 		Trigger trigger = T("UtilsCA_CAMPA_1001_TRIGGER_SPAWN"), start = T("UtilsCA_CAMPA_1001_TRIGGER_START");
 		Assert.False(trigger.Active);
 		Assert.Equal(("20", spawn.ToString()), (start.If("Timer")["Seconds"], start.Do("Fire Event")["EventID"]));
-		Assert.Equal(("<=", "4"), (trigger.If("Player Unit Count")["Oper"], trigger.If("Player Unit Count")["Count"]));
+		Assert.Equal(("<", "4"), (trigger.If("Player Unit Count")["Oper"], trigger.If("Player Unit Count")["Count"]));
 		Assert.Equal("CAMP_DONE", trigger.Conditions.First(c => c.Name == "Quest Var Check")["QVName"]);
 		Assert.DoesNotContain(M.Triggers, t => t.Name.EndsWith("_TRIGGER_MOVE"));
 		Assert.DoesNotContain("Fire Event", trigger.Effects.Names());
