@@ -186,6 +186,7 @@ public partial class RMScript : RandomMap
 		UtilsCH_UpgradeTech(m_HumanPlayerID, t, 0.0f);
 
 		// Initial PLACEMENT OF PLAYERS
+		int UnitID = 0;
 		if (LargeVillage == 2)
 		{
 			if (PlayerNum == 1)
@@ -203,6 +204,7 @@ public partial class RMScript : RandomMap
 				ObjectDef DOhouses = new ObjectDef("Houses");
 				DOhouses.AddItem(house, 4, 5);
 				DOhouses.PlaceAtLoc(m_HumanPlayerID, 0.85f, 0.95f);
+				UnitID = DOhouses.GetUnitPlacedOfPlayer(m_HumanPlayerID);
 				
 				// Complications
 				if (PendingComplications == 1 && ComplicationTypeGold == 1)
@@ -266,6 +268,7 @@ public partial class RMScript : RandomMap
 				ObjectDef DOhouses = new ObjectDef("Houses");
 				DOhouses.AddItem(house, 4, 5);
 				DOhouses.PlaceAtLoc(m_HumanPlayerID, 0.85f, 0.92f);
+				UnitID = DOhouses.GetUnitPlacedOfPlayer(m_HumanPlayerID);
 				
 				// Complications
 				if (PendingComplications == 1 && ComplicationTypeGold == 1)
@@ -355,6 +358,7 @@ public partial class RMScript : RandomMap
 				ObjectDef DOhouses = new ObjectDef("Houses");
 				DOhouses.AddItem(house, 4, 5);
 				DOhouses.PlaceAtLoc(m_HumanPlayerID, 0.85f, 0.95f);
+				UnitID = DOhouses.GetUnitPlacedOfPlayer(m_HumanPlayerID);
 				
 				UtilsCH_EnableUnitTypeBySuffix(m_HumanPlayerID, "Bldg_Storehouse");
 				
@@ -398,6 +402,7 @@ public partial class RMScript : RandomMap
 				ObjectDef DOhouses = new ObjectDef("Houses");
 				DOhouses.AddItem(house, 4, 5);
 				DOhouses.PlaceAtLoc(m_HumanPlayerID, 0.85f, 0.92f);
+				UnitID = DOhouses.GetUnitPlacedOfPlayer(m_HumanPlayerID);
 				
 				// Complications
 				if (PendingComplications == 2 && ComplicationTypeGold == 2)
@@ -505,6 +510,7 @@ public partial class RMScript : RandomMap
 				ObjectDef DOhouses = new ObjectDef("Houses");
 				DOhouses.AddItem(house, 4, 5);
 				DOhouses.PlaceAtLoc(m_HumanPlayerID, 0.85f, 0.90f);
+				UnitID = DOhouses.GetUnitPlacedOfPlayer(m_HumanPlayerID);
 			}
 		}
 		
@@ -513,9 +519,7 @@ public partial class RMScript : RandomMap
 		DOscout.PlaceAtLoc(m_HumanPlayerID,0.80f, 0.80f);
 
 		// Complication - HouseTrigger
-		int UnitID = 0;
 		float x = 0, y = 0;
-		UnitID = 0;
 		GetUnitPosition(UnitID, out x, out y);
 		m_Houses_loc = GetTriggerLocationString(x, y);
 		
