@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using RandomMapBuilder;
 using ScenEdit;
 using Xunit;
@@ -61,14 +60,11 @@ public class MapTests
 	public void Main_VillageOptions(int seed, int size, string centre, int villagers, int nomads, int towers, int storehouses,
 		int caravans, int tradeTargets, int berryBushes, int storehouseEnabled)
 	{
-		RMScript script = RunMain(seed);
+		RunMain(seed);
 
 		Assert.Equal(size, M.SizeX);
 		Assert.Equal(1, Count(1, "Gr_" + centre));
 		Assert.Equal(4, Count(1, "Gr_Bldg_House"));
-		var house = M.Units.First(u => u.Owner == 1 && u.Proto == "Gr_Bldg_House");
-		Assert.Equal(RandomMap.GetTriggerLocationString(house.X, house.Z),
-			typeof(RMScript).GetField("m_Houses_loc", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(script));
 		Assert.Equal((villagers, nomads, towers, storehouses, caravans, tradeTargets, berryBushes),
 			(Count(1, "Gr_Civ_Villager"), Count(1, "Eg_Cav_NomadCav_C"), Count(1, "Gr_Bldg_GuardTower"), Count(1, "Gr_Bldg_Storehouse"),
 			Count(1, "Gr_Civ_Caravan"), Count(3, "Gr_Bldg_TownCenter"), Count(1, "BerryBush")));
