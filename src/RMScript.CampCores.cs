@@ -25,7 +25,7 @@ public partial class RMScript : RandomMap
         if (newArmyID == -1)
         {
             // === Setup the army for camp start ===
-            newArmyID = RandomMap.CreateArmy((int)playerID, campPrefix + m_CurrentCampIndex + "_ARMY_DEPLOY");
+            newArmyID = RandomMap.CreateArmy(playerID, campPrefix + m_CurrentCampIndex + "_ARMY_DEPLOY");
         }
         int spawnArmyID = -1;
 
@@ -52,13 +52,13 @@ public partial class RMScript : RandomMap
 
         // === Create a location string for use in triggers and the army ===
         locationName = RandomMap.GetTriggerLocationString(xLoc, zLoc);
-        spawnArmyID = RandomMap.CreateArmy((int)playerID, campPrefix + m_CurrentCampIndex+ "_ARMY_SPAWN");
+        spawnArmyID = RandomMap.CreateArmy(playerID, campPrefix + m_CurrentCampIndex+ "_ARMY_SPAWN");
         // === Add the factory to the spawn army so that deploys don't pull from it...
-        RandomMap.AddUnitsToArmy((int)playerID, spawnArmyID, factoryUnit.mID);
+        RandomMap.AddUnitsToArmy(playerID, spawnArmyID, factoryUnit.mID);
 
         if (!String.IsNullOrEmpty(strCampGrouping))
         {
-            UtilsAH_AddGrouping((int)playerID, strCampGrouping, xLoc + offsetX, zLoc + offsetZ, campPrefix, m_CurrentCampIndex, bRotate);
+            UtilsAH_AddGrouping(playerID, strCampGrouping, xLoc + offsetX, zLoc + offsetZ, campPrefix, m_CurrentCampIndex, bRotate);
         }
 
         if (!String.IsNullOrEmpty(strTargetLoc))
@@ -137,7 +137,7 @@ public partial class RMScript : RandomMap
         if (newArmyID == -1)
         {
             // === Setup the army for camp start ===
-            newArmyID = RandomMap.CreateArmy((int)playerID, campPrefix + m_CurrentCampIndex + "_ARMY_DEPLOY");
+            newArmyID = RandomMap.CreateArmy(playerID, campPrefix + m_CurrentCampIndex + "_ARMY_DEPLOY");
         }
         int spawnArmyID = -1;
 
@@ -164,9 +164,9 @@ public partial class RMScript : RandomMap
 
             // === Create a location string for use in triggers and the army ===
             locationName = RandomMap.GetTriggerLocationString(xLoc, zLoc);
-            spawnArmyID = RandomMap.CreateArmy((int)playerID, campPrefix + m_CurrentCampIndex + "_ARMY_SPAWN");
+            spawnArmyID = RandomMap.CreateArmy(playerID, campPrefix + m_CurrentCampIndex + "_ARMY_SPAWN");
             // === Add the factory to the spawn army so that deploys don't pull from it...
-            RandomMap.AddUnitsToArmy((int)playerID, spawnArmyID, factoryUnit.mID);
+            RandomMap.AddUnitsToArmy(playerID, spawnArmyID, factoryUnit.mID);
         }
         else
         {
@@ -177,7 +177,7 @@ public partial class RMScript : RandomMap
 
         if (!String.IsNullOrEmpty(strCampGrouping))
         {
-            UtilsAH_AddGrouping((int)playerID, strCampGrouping, xLoc + offsetX, zLoc + offsetZ, campPrefix, m_CurrentCampIndex, bRotate);
+            UtilsAH_AddGrouping(playerID, strCampGrouping, xLoc + offsetX, zLoc + offsetZ, campPrefix, m_CurrentCampIndex, bRotate);
         }
 
         if (!String.IsNullOrEmpty(strTargetLoc))

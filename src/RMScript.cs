@@ -13,7 +13,7 @@ public partial class RMScript : RandomMap
 {
     private bool isMapSkirmish;
     private bool isTerrainPickerInitalized;
-    private RMScript.TerrainData selectedData;
+    private TerrainData selectedData;
     private string region;
     private string questMapSize;
     private int m_NextNuggetIndex;
@@ -29,8 +29,8 @@ public partial class RMScript : RandomMap
     private static string[] m_CivNameArray;
     private static Dictionary<string, int> m_COMMON_UNITS;
     private static Dictionary<string, int>[] m_CUSTOM_UNITS;
-    private static List<RMScript.FactoryTechInfo>[] m_MILITARY_FACTORIES;
-    private static List<RMScript.UnitTechInfo>[] m_MILITARY_UNITS;
+    private static List<FactoryTechInfo>[] m_MILITARY_FACTORIES;
+    private static List<UnitTechInfo>[] m_MILITARY_UNITS;
     private static string[,] m_SKIRMISH_GUARD_UNITS;
     private static string[] m_SKIRMISH_HIGH_RESOURCES_UNIT;
     private static string[] m_CONVERTING_PRIEST_UNITS;
@@ -39,9 +39,9 @@ public partial class RMScript : RandomMap
     private static string[] m_CUSTOM_SIEGE_UNIT;
     private static List<Dictionary<string, int>> m_NODE_CAPTURE_UNITS;
     private static string[] m_WALL_UNITS;
-    private static List<RMScript.MiscTechInfo>[] m_MISC_TECH;
+    private static List<MiscTechInfo>[] m_MISC_TECH;
     private static Dictionary<string, List<int>> dAdvisorList;
-    private static List<RMScript.MilestoneTechInfo>[] m_MILESTONE_TECH;
+    private static List<MilestoneTechInfo>[] m_MILESTONE_TECH;
     private bool _gtInitComplete;
     private bool _gtPreInitComplete;
     private bool m_MaxTroopCountSet;
@@ -72,103 +72,97 @@ public partial class RMScript : RandomMap
     /// of zero, which are recorded but never placed. A repeated name makes Dictionary.Add throw an
     /// ArgumentException.
     /// </summary>
-    private RMScript.ExternalObjectSet PlaceExternalObjects(Class questTargetClass, float clusterDistance)
+    private ExternalObjectSet PlaceExternalObjects(Class questTargetClass, float clusterDistance)
     {
-        RMScript.ExternalObjectSet externalObjectSet = default(RMScript.ExternalObjectSet);
+        ExternalObjectSet externalObjectSet = default(ExternalObjectSet);
         externalObjectSet.ObjectList = new Dictionary<string, ObjectDef>();
         externalObjectSet.GroupingList = new Dictionary<string, Grouping>();
         // An entry is skipped without notice if its area name is not found, its team is negative,
         // or its data string is empty.
-        for (int index1 = 0; index1 < this.cNumberExternalObjects; ++index1)
+        for (int index = 0; index < this.cNumberExternalObjects; ++index)
         {
-            string area1 = RandomMap.ExternObjGetArea(index1);
-            Area area2 = RandomMap.FindArea(area1);
-            if (area2 != null)
+            string areaName = RandomMap.ExternObjGetArea(index);
+            Area area = RandomMap.FindArea(areaName);
+            if (area != null)
             {
-                int teamID = RandomMap.ExternObjGetTeam(index1);
-                if (teamID >= 0)
+                // The team value is used directly as the owning player ID for placement.
+                int playerID = RandomMap.ExternObjGetTeam(index);
+                if (playerID >= 0)
                 {
-                    // The team value is used directly as the owning player ID for placement.
-                    int playerID = teamID;
-                    if (playerID >= 0)
+                    string data = RandomMap.ExternObjGetData(index);
+                    if (data != "")
                     {
-                        string str = RandomMap.ExternObjGetData(index1);
-                        if (!(str == ""))
+                        List<Constraint> constraintList = null;
+                        // TryGetValue leaves constraintList null when the area has no entry,
+                        // and the null checks below then skip adding constraints.
+                        this.mQuestTargetConstraints.TryGetValue(areaName, out constraintList);
+                        bool forceToCenter = RandomMap.ExternObjGetForceToCenter(index);
+                        // The per-object flag takes precedence, and the per-area flag is only
+                        // consulted when the object's own flag is false. TryGetValue writes
+                        // false when the area is absent, so the result stays false.
+                        if (!forceToCenter)
+                            this.mQuestTargetPlaceAtCenter.TryGetValue(areaName, out forceToCenter);
+                        if (RandomMap.ExternObjGetType(index) == "proto")
                         {
-                            List<Constraint> constraintList = (List<Constraint>)null;
-                            // TryGetValue leaves constraintList null when the area has no entry,
-                            // and the null checks below then skip adding constraints.
-                            this.mQuestTargetConstraints.TryGetValue(area1, out constraintList);
-                            bool forceToCenter = RandomMap.ExternObjGetForceToCenter(index1);
-                            // The per-object flag takes precedence, and the per-area flag is only
-                            // consulted when the object's own flag is false. TryGetValue writes
-                            // false when the area is absent, so the result stays false.
-                            if (!forceToCenter)
-                                this.mQuestTargetPlaceAtCenter.TryGetValue(area1, out forceToCenter);
-                            if (RandomMap.ExternObjGetType(index1) == "proto")
+                            string name = RandomMap.ExternObjGetName(index);
+                            ObjectDef obj = new ObjectDef(name);
+                            // Registered before the count check, so callers can still look up
+                            // a proto whose count is zero.
+                            externalObjectSet.ObjectList.Add(name, obj);
+                            int count = RandomMap.ExternObjGetCount(index);
+                            if (count > 0)
                             {
-                                string name = RandomMap.ExternObjGetName(index1);
-                                ObjectDef obj = new ObjectDef(name);
-                                // Registered before the count check, so callers can still look up
-                                // a proto whose count is zero.
-                                externalObjectSet.ObjectList.Add(name, obj);
-                                int num = RandomMap.ExternObjGetCount(index1);
-                                if (num > 0)
-                                {
-                                    if (RandomMap.ExternObjGetUseQuestTargetIndicator(index1))
-                                        obj.SetQuestTargetIndicator("Effects\\GamePlay\\Highlight\\Highlight.xml");
-                                    // The data string becomes a single item using the given
-                                    // cluster distance. Constraints and placement are applied only
-                                    // when AddItem reports success; otherwise the ObjectDef stays
-                                    // in the list unplaced.
-                                    if (obj.AddItem(str, 1, clusterDistance))
-                                    {
-                                        if (questTargetClass != null)
-                                            obj.AddToClass(questTargetClass);
-                                        if (constraintList != null)
-                                        {
-                                            foreach (Constraint constraintID in constraintList)
-                                                obj.AddConstraint(constraintID);
-                                        }
-                                        if (forceToCenter)
-                                            obj.PlaceAtAreaLoc(playerID, area2, num);
-                                        else
-                                            obj.PlaceInArea(playerID, area2, num);
-                                    }
-                                }
-                            }
-                            else if (RandomMap.ExternObjGetType(index1) == "group")
-                            {
-                                string name = RandomMap.ExternObjGetName(index1);
-                                // Here the data string is passed to the Grouping constructor, not
-                                // to AddItem as for protos.
-                                Grouping grouping = new Grouping(name, str);
-                                // Off-map placement is enabled for every group, even before the
-                                // count check.
-                                grouping.SetGroupingPlaceOffMapOK(true);
-                                externalObjectSet.GroupingList.Add(name, grouping);
-                                int num = RandomMap.ExternObjGetCount(index1);
-                                if (num > 0)
+                                if (RandomMap.ExternObjGetUseQuestTargetIndicator(index))
+                                    obj.SetQuestTargetIndicator("Effects\\GamePlay\\Highlight\\Highlight.xml");
+                                // The data string becomes a single item using the given
+                                // cluster distance. Constraints and placement are applied only
+                                // when AddItem reports success; otherwise the ObjectDef stays
+                                // in the list unplaced.
+                                if (obj.AddItem(data, 1, clusterDistance))
                                 {
                                     if (questTargetClass != null)
-                                        grouping.AddToClass(questTargetClass);
-                                    // Rotation type and whether unit facings turn with the group
-                                    // are both copied from the external-object settings before
-                                    // placement.
-                                    GroupingRotationType rotationType = RandomMap.ExternObjGetGroupingRotationType(index1);
-                                    grouping.SetRotationType(rotationType);
-                                    bool oriented = RandomMap.ExternObjGetGroupingRotateUnitOrientations(index1);
-                                    grouping.SetRotateUnitOrientations(oriented);
+                                        obj.AddToClass(questTargetClass);
                                     if (constraintList != null)
                                     {
                                         foreach (Constraint constraint in constraintList)
-                                            grouping.AddConstraint(constraint);
+                                            obj.AddConstraint(constraint);
                                     }
                                     if (forceToCenter)
-                                        grouping.PlaceAtAreaLoc(playerID, area2, num);
+                                        obj.PlaceAtAreaLoc(playerID, area, count);
                                     else
-                                        grouping.PlaceInArea(playerID, area2, num);
+                                        obj.PlaceInArea(playerID, area, count);
                                 }
+                            }
+                        }
+                        else if (RandomMap.ExternObjGetType(index) == "group")
+                        {
+                            string name = RandomMap.ExternObjGetName(index);
+                            // Here the data string is passed to the Grouping constructor, not
+                            // to AddItem as for protos.
+                            Grouping grouping = new Grouping(name, data);
+                            // Off-map placement is enabled for every group, even before the
+                            // count check.
+                            grouping.SetGroupingPlaceOffMapOK(true);
+                            externalObjectSet.GroupingList.Add(name, grouping);
+                            int count = RandomMap.ExternObjGetCount(index);
+                            if (count > 0)
+                            {
+                                if (questTargetClass != null)
+                                    grouping.AddToClass(questTargetClass);
+                                // Rotation type and whether unit facings turn with the group
+                                // are both copied from the external-object settings before
+                                // placement.
+                                grouping.SetRotationType(RandomMap.ExternObjGetGroupingRotationType(index));
+                                grouping.SetRotateUnitOrientations(RandomMap.ExternObjGetGroupingRotateUnitOrientations(index));
+                                if (constraintList != null)
+                                {
+                                    foreach (Constraint constraint in constraintList)
+                                        grouping.AddConstraint(constraint);
+                                }
+                                if (forceToCenter)
+                                    grouping.PlaceAtAreaLoc(playerID, area, count);
+                                else
+                                    grouping.PlaceInArea(playerID, area, count);
                             }
                         }
                     }
@@ -197,7 +191,7 @@ public partial class RMScript : RandomMap
                 {
                     // The name uses the running counter rather than playerID, so area names stay
                     // consecutive when players are skipped.
-                    Area area = new Area("Player" + (object)index);
+                    Area area = new Area("Player" + index);
                     ++index;
                     area.SetAsPlayersArea(playerID);
                     area.SetSize(size, size);
@@ -217,7 +211,7 @@ public partial class RMScript : RandomMap
                     area.Build();
                     // This is the flag PlaceExternalObjects reads by area name, set under this
                     // area's own name, and it makes objects targeted at it go to its location.
-                    this.SetQuestTargetPlaceAtCenter("Player" + (object)(index - 1), true);
+                    this.SetQuestTargetPlaceAtCenter("Player" + (index - 1), true);
                 }
             }
         }
