@@ -93,7 +93,7 @@ public partial class RMScript : RandomMap
         {
             TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
         }
-        TriggerCondition_PlayerPopulation(playerID,"<",180);
+        TriggerCondition_PlayerPopulation(playerID,"<",m_MaxPopAllowed);
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
 
         // === Now tell the player to start spawning and take a move command. ===
@@ -219,7 +219,7 @@ public partial class RMScript : RandomMap
         {
             TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
         }
-        TriggerCondition_PlayerPopulation(playerID,"<",180);
+        TriggerCondition_PlayerPopulation(playerID,"<",m_MaxPopAllowed);
         TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
 
         // === Now tell the player to start spawning and take a move command. ===

@@ -299,8 +299,8 @@ public partial class RMScript : RandomMap
         UtilsWA_SpawnWave(890.0f, m_EnemyPlayerID, "Npc_Inf_Bandit", 3, list, list4);
         UtilsWA_SpawnWave(915.0f, m_EnemyPlayerID, "Npc_Inf_Bandit", 4, list, list4);
         SwitchToTrigger(UtilsWA_SpawnWaveLoop(180.0f, m_EnemyPlayerID, "Gr_Sie_BatteringRam", 1, list2, list4, 30.0f, false));
-        TriggerCondition_PlayerResourceCount(1, "gold", ">=", 1500.0f);
+        TriggerCondition_PlayerResourceCount(m_HumanPlayerID, "gold", ">=", 1500.0f);
         SwitchToTrigger(UtilsWA_SpawnWaveLoop(180.0f, m_EnemyPlayerID, "Gr_Sie_BatteringRam", 1, list3, list4, 30.0f, false));
-        TriggerCondition_PlayerResourceCount(1, "gold", ">=", 1500.0f);
+        TriggerCondition_PlayerResourceCount(m_HumanPlayerID, "gold", ">=", 1500.0f);
     }
 }
