@@ -142,7 +142,7 @@ public partial class RMScript : RandomMap
 		Constraint ForestVsGoldStorehouseConstraint = new ClassDistanceConstraint ("ForestVsGoldStorehouse", GoldStorehouse, ForestVsGoldStorehouse);
 		Constraint StorehouseVsStorehouseConstraint = new ClassDistanceConstraint ("StorehouseVsStorehouse", Storehouse, StorehouseVsStorehouse);
 		Constraint StorehouseVsTradeTargetConstraint = new ClassDistanceConstraint ("StorehouseVsTradeTarget", TradeTarget, StorehouseVsTradeTarget);
-		Constraint GoldStorehouseVsTradeTarget = new ClassDistanceConstraint ("GoldStorehouseVsGoldStorehouse", GoldStorehouse, GoldStorehouseVsGoldStorehouse);
+		Constraint GoldStorehouseVsGoldStorehouseConstraint = new ClassDistanceConstraint ("GoldStorehouseVsGoldStorehouse", GoldStorehouse, GoldStorehouseVsGoldStorehouse);
 		Constraint StorehouseVsGoldStorehouseConstraint = new ClassDistanceConstraint ("StorehouseVsGoldStorehouse", GoldStorehouse, StorehouseVsGoldStorehouse);
 		Constraint StorehouseVsTownCenterConstraint = new ClassDistanceConstraint ("StorehouseVsTownCenter", TownCenter, StorehouseVsTownCenter);
 		Constraint GoldStorehouseVsTownCenterConstraint = new ClassDistanceConstraint ("GoldStorehouseVsTownCenter", TownCenter, GoldStorehouseVsTownCenter);
@@ -541,7 +541,7 @@ public partial class RMScript : RandomMap
 			}
 			DOGoldStoragehouse.AddToClass(GoldStorehouse);
 			DOGoldStoragehouse.AddConstraint(AvoidAll);
-			DOGoldStoragehouse.AddConstraint(GoldStorehouseVsTradeTarget);
+			DOGoldStoragehouse.AddConstraint(GoldStorehouseVsGoldStorehouseConstraint);
 			DOGoldStoragehouse.AddConstraint(StorehouseVsTradeTargetConstraint);
 			DOGoldStoragehouse.AddConstraint(GoldStorehouseVsTownCenterConstraint);
 

@@ -855,8 +855,8 @@ public partial class RMScript : RandomMap
 		int nCurrentWaveTrigger = 0;
 
 		int nLocListCount = SpawnLocList.Count;
-		int randomStartingAttackTarget = RandomMap.RandInt(0, nLocListCount-1);
-		string strSpawnLoc = SpawnLocList[randomStartingAttackTarget];
+		int nSelectedSpawnLoc = RandomMap.RandInt(0, nLocListCount-1);
+		string strSpawnLoc = SpawnLocList[nSelectedSpawnLoc];
 		
 		nCurrentWaveTrigger = Core_SpawnGroup( nDelay, nSpawnPlayer, UnitData, strSpawnLoc, TargetLocList, nWaveLoopInterval, bLoopArmyCheck, false, null, null, null, -1 );
 		SwitchToTrigger( nCurrentWaveTrigger );

@@ -170,14 +170,14 @@ public partial class RMScript : RandomMap
 		/// </summary>
 		public void AddEdgeDecoration(string decorationType, int count)
 		{
-			ObjectInfo inDef = new ObjectInfo();
-			inDef.Def = new ObjectDef("hunting area edge def "+Counter+"-"+Decorations.Count);
-			inDef.Count = count;
-			inDef.Def.AddItem(decorationType, 1, 1f);
-			inDef.Def.SetMinDistance(0f);
-			inDef.Def.SetMaxDistance(0f);
-			inDef.Def.AddConstraint(AreaNearEdgeConstraint);
-			Decorations.Add(inDef);
+			ObjectInfo edgeDef = new ObjectInfo();
+			edgeDef.Def = new ObjectDef("hunting area edge def "+Counter+"-"+Decorations.Count);
+			edgeDef.Count = count;
+			edgeDef.Def.AddItem(decorationType, 1, 1f);
+			edgeDef.Def.SetMinDistance(0f);
+			edgeDef.Def.SetMaxDistance(0f);
+			edgeDef.Def.AddConstraint(AreaNearEdgeConstraint);
+			Decorations.Add(edgeDef);
 		}
 
 		/// <summary>

@@ -85,8 +85,8 @@ public partial class RMScript : RandomMap
         {
             float fGroupDelay = nDelay + (nGroupInterval * i);
 
-            int nSpawnLocIndex = SpawnLocList.Count;
-            int nSelectedSpawnLoc = RandInt(0, nSpawnLocIndex - 1);
+            int nSpawnLocCount = SpawnLocList.Count;
+            int nSelectedSpawnLoc = RandInt(0, nSpawnLocCount - 1);
             string strSelectedSpawnLoc = SpawnLocList[nSelectedSpawnLoc];
 
             RetVal = Core_SpawnGroup(fGroupDelay, nPlayer, UnitData, strSelectedSpawnLoc, TargetLocList, nWaveLoopInterval, bLoopArmyCheck, false, null, null,null, PredefinedArmyID);
@@ -102,8 +102,8 @@ public partial class RMScript : RandomMap
         {
             float fGroupDelay = nDelay + (nGroupInterval * i);
 
-            int nSpawnLocIndex = SpawnLocList.Count;
-            int nSelectedSpawnLoc = RandInt(0, nSpawnLocIndex - 1);
+            int nSpawnLocCount = SpawnLocList.Count;
+            int nSelectedSpawnLoc = RandInt(0, nSpawnLocCount - 1);
             string strSelectedSpawnLoc = SpawnLocList[nSelectedSpawnLoc];
 
             RetVal = Core_SpawnGroup(fGroupDelay, nPlayer, UnitData, strSelectedSpawnLoc, TargetLocList, nWaveLoopInterval, bLoopArmyCheck, false, null, null, null, PredefinedArmyID);
@@ -143,15 +143,15 @@ public partial class RMScript : RandomMap
         List<UnitDataSet> Transport = new List<UnitDataSet>();
         Transport.Add(new UnitDataSet(strTransportType, 1));
 
-        int nSpawnLocIndex = SpawnLocList.Count;
-        int nSelectedSpawnLoc = RandInt(0, nSpawnLocIndex - 1);
+        int nSpawnLocCount = SpawnLocList.Count;
+        int nSelectedSpawnLoc = RandInt(0, nSpawnLocCount - 1);
         string strSelectedSpawnLoc = SpawnLocList[nSelectedSpawnLoc];
 
-        int nDestIndex = TargetLocList.Count;
-        string strSelectedDestLoc = TargetLocList[nDestIndex - 1];
+        int nDestCount = TargetLocList.Count;
+        string strSelectedDestLoc = TargetLocList[nDestCount - 1];
 
-        int nAttackIndex = AttackLocList.Count;
-        int nSelectedAttackLoc = RandInt(0, nAttackIndex - 1);
+        int nAttackCount = AttackLocList.Count;
+        int nSelectedAttackLoc = RandInt(0, nAttackCount - 1);
         string strSelectedAttackLoc = AttackLocList[nSelectedAttackLoc];
 
         return Core_SpawnGroup(nDelay, nPlayer, Transport, strSelectedSpawnLoc, TargetLocList, nWaveLoopInterval, bLoopArmyCheck, false, UnitData, strSelectedDestLoc, strSelectedAttackLoc, -1);
@@ -176,8 +176,8 @@ public partial class RMScript : RandomMap
 
     public int UtilsWA_SpawnPatrol(float nDelay, int nPlayer, List<UnitDataSet> UnitData, List<string> SpawnLocList, List<string> PatrolLocList)
     {
-        int nSpawnLocIndex = SpawnLocList.Count;
-        int nSelectedSpawnLoc = RandInt(0, nSpawnLocIndex - 1);
+        int nSpawnLocCount = SpawnLocList.Count;
+        int nSelectedSpawnLoc = RandInt(0, nSpawnLocCount - 1);
         string strSelectedSpawnLoc = SpawnLocList[nSelectedSpawnLoc];
 
         return Core_SpawnGroup(nDelay, nPlayer, UnitData, strSelectedSpawnLoc, PatrolLocList, 0f, false, true, null, null, null, -1);
@@ -209,8 +209,8 @@ public partial class RMScript : RandomMap
         {
             float fGroupDelay = nDelay + (nGroupInterval * i);
 
-            int nSpawnLocIndex = SpawnLocList.Count;
-            int nSelectedSpawnLoc = RandInt(0, nSpawnLocIndex - 1);
+            int nSpawnLocCount = SpawnLocList.Count;
+            int nSelectedSpawnLoc = RandInt(0, nSpawnLocCount - 1);
             string strSelectedSpawnLoc = SpawnLocList[nSelectedSpawnLoc];
 
             RetVal = Core_SpawnGroup(fGroupDelay, nPlayer, UnitData, strSelectedSpawnLoc, PatrolLocList, WaveLoopInterval, true, true, null, null, null, -1);
@@ -236,8 +236,8 @@ public partial class RMScript : RandomMap
         {
             float fGroupDelay = nDelay + (nGroupInterval * i);
 
-            int nSpawnLocIndex = SpawnLocList.Count;
-            int nSelectedSpawnLoc = RandInt(0, nSpawnLocIndex - 1);
+            int nSpawnLocCount = SpawnLocList.Count;
+            int nSelectedSpawnLoc = RandInt(0, nSpawnLocCount - 1);
             string strSelectedSpawnLoc = SpawnLocList[nSelectedSpawnLoc];
 
             RetVal = Core_SpawnGroup(fGroupDelay, nPlayer, UnitData, strSelectedSpawnLoc, PatrolLocList, WaveLoopInterval, true, true, null, null, null, -1);
